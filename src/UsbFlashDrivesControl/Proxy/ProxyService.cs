@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Security.Permissions;
 using IWshRuntimeLibrary;
 using Microsoft.Win32;
 using UsbFlashDrivesControl.Log;
@@ -39,6 +40,7 @@ namespace UsbFlashDrivesControl.Proxy
             return Registry.GetValue(@"HKEY_LOCAL_MACHINE\" + RunKey, ProgramName, null) != null;
         }
 
+        [PrincipalPermission(SecurityAction.Demand, Role = "Administrators")]
         public bool SetAutoStart(string path, bool value)
         {
             return Attempt(() =>
@@ -65,6 +67,7 @@ namespace UsbFlashDrivesControl.Proxy
             return Attempt(() => Registry.SetValue(SettingsKey, "InvertColor", value ? 1 : 0));
         }
 
+        [PrincipalPermission(SecurityAction.Demand, Role = "Administrators")]
         public bool CreateShortcut(string path, string shortcutFolder)
         {
             return Attempt(() =>

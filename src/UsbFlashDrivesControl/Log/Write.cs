@@ -5,8 +5,6 @@ namespace UsbFlashDrivesControl.Log
 {
     public static class Write
     {
-        private static StreamWriter m_LogWriter;
-
         internal static readonly string LogFile = Path.Combine(
             Environment.GetFolderPath(
             Environment.SpecialFolder.CommonApplicationData), @"VelriLor.org\logs\usbc.txt");
